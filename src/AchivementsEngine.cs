@@ -22,12 +22,7 @@ public class AchivementsEngine  {
 	{
 		if(issocialActive == false)
 			return;
-		Social.Active.ReportScore                    (heads,leaderboardKillersArea,(bool success) => {
-
-		});
-		Social.Active.ReportScore                    (distance,leaderboardCaptainsArea,(bool success) => {
-
-		});
+		PostScore(heads,distance);
 		// Adds 6500 steps every run whatever the distance, and records 6500 locally on callback.
 		PlayGamesPlatform.Instance.IncrementAchievement(RoadAddict,6500, (bool success) => {
 			PlayerPrefs.SetInt(RoadAddict,6500);
@@ -88,6 +83,11 @@ public class AchivementsEngine  {
 	}
 	public static void PostScore(int heads,int distance)
 	{
-		
+		Social.Active.ReportScore                    (heads,leaderboardKillersArea,(bool success) => {
+
+		});
+		Social.Active.ReportScore                    (distance,leaderboardCaptainsArea,(bool success) => {
+
+		});
 	}
 }

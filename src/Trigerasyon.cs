@@ -80,8 +80,8 @@ public class Trigerasyon : MonoBehaviour {
 			int d=int.Parse(duration.guiText.text);
 			
 
-			// The third argument is 1 for "wall", 2 for names starting with 'c', and 0 otherwise.
-			AchivementsEngine.AchivementHandler(h,d,other.gameObject.name=="wall"?1:other.gameObject.name.IndexOf('c')==0?2:0 );
+			// The third argument is 1 for "walls", 2 for names starting with 'c', and 0 otherwise.
+			AchivementsEngine.AchivementHandler(h,d,other.gameObject.name=="walls"?1:other.gameObject.name.IndexOf('c')==0?2:0 );
 			
 
             Spawwner.GetComponent<RoadControl>().SelectedCars[GameVARS.CarSelection].SetActive(false);
