@@ -191,7 +191,7 @@ namespace UnityEngine
 		public void Play() { }
 	}
 
-	public enum WrapMode { Default, Once, Loop }
+	public enum WrapMode { Default, Loop }
 
 	/// <summary>Keeps the name of the clip that plays; moves nothing.</summary>
 	public class Animation : Component
@@ -202,7 +202,7 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { return playing == name; }
 	}
 
-	public enum ForceMode { Force, Acceleration }
+	public enum ForceMode { Acceleration }
 
 	/// <summary>A unit mass without gravity; the frame loop moves it by its velocity.</summary>
 	public class Rigidbody : Component
