@@ -91,6 +91,7 @@ public static class Scenes
 		explode.AddComponent<BloodKiller>();
 		explode.AddComponent<Explosion>();
 		GameObject spawner = Make("Spawwner", null, 0, 0, 0);
+		spawner.AddComponent<Helper>();
 		Script<RoadControl>(spawner, "cam", pause.camera, "Brain", power[0], "Shield", power[1], "CarShield", carShield,
 			"ScoreField", score, "r1", r1, "r2", r2, "Car", car, "SelectedCars", models);
 		Script<Spawn>(spawner, "Civils", civils, "SpawnPoints", Points(-4.5f, -1.5f, 1.5f, 4.5f));
