@@ -81,9 +81,10 @@ public static class Scenes
 		GameObject[] civils = new GameObject[22], props = new GameObject[15];
 		for(int i = 0; i < civils.Length; i++)
 		{
-			civils[i] = i % 2 == 0 ? Box(Make("zombie" + i / 2, null, 0, 0, 0), 1.8f, 2, 1.8f) : Box(Make("civilcar" + i / 2, null, 0, 0, 0), 1.8f, 2, 4);
-			if(i % 2 == 0) Make("model", civils[i].transform, 0, 0, 0).AddComponent<Animation>();
-			if(i % 2 == 0) Make("hit", civils[i].transform, 0, 0, 0).SetActive(false);
+			if(i % 2 == 1) { civils[i] = Box(Make("civilcar" + i / 2, null, 0, 0, 0), 1.8f, 2, 4); continue; }
+			civils[i] = Box(Make("zombie" + i / 2, null, 0, 0, 0), 1.8f, 2, 1.8f);
+			Make("model", civils[i].transform, 0, 0, 0).AddComponent<Animation>();
+			Make("hit", civils[i].transform, 0, 0, 0).SetActive(false);
 		}
 		for(int i = 0; i < props.Length; i++) props[i] = Make("prop" + i, null, 0, 0, 0);
 		foreach(GameObject prefab in civils.Concat(props)) Engine.Prefab(prefab).AddComponent<CivilMovement>();
