@@ -23,24 +23,25 @@ public class AchivementsEngine  {
 		if(issocialActive == false)
 			return;
 		PostScore(heads,distance);
-		// Adds 6500 steps every run whatever the distance, and records 6500 locally on callback.
-		PlayGamesPlatform.Instance.IncrementAchievement(RoadAddict,6500, (bool success) => {
-			PlayerPrefs.SetInt(RoadAddict,6500);
+		// Adds the run's distance in steps, and adds it to the total kept locally on callback.
+		PlayGamesPlatform.Instance.IncrementAchievement(RoadAddict,distance, (bool success) => {
+			PlayerPrefs.SetInt(RoadAddict,PlayerPrefs.GetInt(RoadAddict) + distance);
 			PlayerPrefs.Save();
 		});
 		// A PlayerPrefs key named after the achievement id marks it as already unlocked, so it is
 		// reported only once per device.
 		if(PlayerPrefs.HasKey(FirsBloodOnYourHands) == false && heads > 0)
 		{
-			// The key is written even if the report failed, because the callback ignores
-			// successed.
+			// The key is written only once the report succeeded, so a failed one is tried again.
 			Social.ReportProgress(FirsBloodOnYourHands, 100.0, (bool successed) =>{
+				if(!successed)return;
 				PlayerPrefs.SetInt(FirsBloodOnYourHands,1);
 			});
 		}
 		if(PlayerPrefs.HasKey(RowRowRowYourBoatGentlyDownTheStreet) == false && distance > 3000)
 		{
 			Social.ReportProgress(RowRowRowYourBoatGentlyDownTheStreet, 100.0,(bool successed) =>{
+				if(!successed)return;
 				PlayerPrefs.SetInt(RowRowRowYourBoatGentlyDownTheStreet,1);PlayerPrefs.Save();
 			});
 		}
@@ -48,18 +49,21 @@ public class AchivementsEngine  {
 		if(PlayerPrefs.HasKey(AreYouLoyal) == false && distance < 100 && killedBy != 1)
 		{
 			Social.ReportProgress(AreYouLoyal, 100.0, (bool successed) =>{
+				if(!successed)return;
 				PlayerPrefs.SetInt(AreYouLoyal,1);PlayerPrefs.Save();
 			});
 		}
 		if(PlayerPrefs.HasKey(ColdBlodKiller) == false && heads >= 666)
 		{
 			Social.ReportProgress(ColdBlodKiller, 100.0, (bool successed) =>{
+				if(!successed)return;
 				PlayerPrefs.SetInt(ColdBlodKiller,1);PlayerPrefs.Save();
 			});
 		}
 		if(PlayerPrefs.HasKey(TheGoldenShield) == false && distance > 2500 && heads == 0)
 		{
 			Social.ReportProgress(TheGoldenShield, 100.0,(bool successed) =>{
+				if(!successed)return;
 				PlayerPrefs.SetInt(TheGoldenShield,1);
 			});
 		}
@@ -67,6 +71,7 @@ public class AchivementsEngine  {
 		if(PlayerPrefs.HasKey(Telekinesis) == false && distance == 250 && killedBy == 2)
 		{
 			Social.ReportProgress(Telekinesis, 100.0,(bool successed) =>{
+				if(!successed)return;
 				PlayerPrefs.SetInt(Telekinesis,1);PlayerPrefs.Save();
 			});
 		}
@@ -76,6 +81,7 @@ public class AchivementsEngine  {
 		if(PlayerPrefs.HasKey(ACUID) == false)
 		{
 			Social.ReportProgress(ACUID, 100.0,(bool successed) =>{
+				if(!successed)return;
 				PlayerPrefs.SetInt(ACUID,1);
 				PlayerPrefs.Save();
 			});

@@ -41,6 +41,7 @@ public class RoadControl : MonoBehaviour {
 			Shield.SetActive(true);
 		}
 		GameVARS.Duration = 0;
+		GameVARS.RoadSpeed = 0;
 		GameVARS.HeadCount = 0;
 		// Destroys every car but the selected one; CarSelection must be a valid index into
 		// SelectedCars.

@@ -36,7 +36,7 @@ public class RoadTEst : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		Duration=HeadCount=0;
+		RoadSpeed=Duration=HeadCount=0;
         // Every car except the selected one is destroyed, so CarSelection must be a valid index
         // into SelectedCars.
         for(int i=0;i<SelectedCars.Length;i++)

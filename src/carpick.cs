@@ -28,24 +28,25 @@ public class carpick : MonoBehaviour {
         // The screen never dims, since play is driven by tilt rather than touch.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	
-		// Activation and sign-in happen once per app run. The flag is set in the callback whatever
-		// success is, so a failed sign-in also stops retries.
+		// Activation and sign-in run each time the scene starts until a sign-in succeeds, since the
+		// flag takes the sign-in's result.
 		if(!AchivementsEngine.issocialActive)
 		{
 			PlayGamesPlatform.DebugLogEnabled=false;
 		    PlayGamesPlatform.Activate();
 			
 	        Social.Active.localUser.Authenticate((bool success) => {
-	            AchivementsEngine.issocialActive=true;
+	            AchivementsEngine.issocialActive=success;
 				
 				
 				
 				// The PlayerPrefs key records that the achievement was reported. It is written
-				// only in the report callback, regardless of its result.
+				// only in the report callback, once the report succeeded.
 				if(!PlayerPrefs.HasKey(AchivementsEngine.IntroduceYourself))
 				{	
 					
 					Social.ReportProgress(AchivementsEngine.IntroduceYourself, 100,(bool successed)=>{				
+						if(!successed)return;
 						PlayerPrefs.SetInt(AchivementsEngine.IntroduceYourself, 1);
 						PlayerPrefs.Save();
 					});
@@ -189,7 +190,7 @@ public class carpick : MonoBehaviour {
 						}
 						else {
 							  Social.Active.localUser.Authenticate((bool success) => {
-	           						 AchivementsEngine.issocialActive=true;
+	           						 AchivementsEngine.issocialActive=success;
 									 Social.ShowAchievementsUI();
 								 });
 							}
@@ -214,7 +215,7 @@ public class carpick : MonoBehaviour {
 						else {
 							  Social.Active.localUser.Authenticate(
 								(bool success) => {
-	           						 AchivementsEngine.issocialActive=true;
+	           						 AchivementsEngine.issocialActive=success;
 									 Social.ShowLeaderboardUI();
 								 });
 							}

@@ -113,6 +113,7 @@ public class MenuTests : Fresh
 	[Fact]
 	public void RoadTestLaysTilesAheadSteersAndPauses()
 	{
+		RoadTEst.RoadSpeed = 61;
 		Load("RoadTest");
 		Input.acceleration = new Vector3(.5f, 0, 0);
 		Wait(6);

@@ -29,6 +29,7 @@ public class RunTests : Fresh
 		GameVARS.CarSelection = 2;
 		GameVARS.HeadCount = 5;
 		GameVARS.LineCounter = 3;
+		GameVARS.RoadSpeed = 2.1f;
 		Load(level);
 		Assert.Null(Find("car0"));
 		Assert.NotNull(Find("car2"));

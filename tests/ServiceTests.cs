@@ -23,12 +23,13 @@ public class ServiceTests : Fresh
 		Assert.Equal("FIRST_BLOOD ROW_YOUR_BOAT", Earned());
 		Assert.Equal(3, Games.scores[AchivementsEngine.leaderboardKillersArea]);
 		Assert.Equal(3001, Games.scores[AchivementsEngine.leaderboardCaptainsArea]);
-		Assert.Equal(6500, Games.steps[AchivementsEngine.RoadAddict]);
-		Assert.Equal(6500, PlayerPrefs.GetInt(AchivementsEngine.RoadAddict));
+		Assert.Equal(3001, Games.steps[AchivementsEngine.RoadAddict]);
+		Assert.Equal(3001, PlayerPrefs.GetInt(AchivementsEngine.RoadAddict));
 		Games.achievements.Clear();
 		AchivementsEngine.AchivementHandler(5, 4000);
 		Assert.Equal("", Earned());
 		Assert.Equal(4000, Games.scores[AchivementsEngine.leaderboardCaptainsArea]);
+		Assert.Equal(7001, PlayerPrefs.GetInt(AchivementsEngine.RoadAddict));
 	}
 
 	[Theory]
