@@ -19,7 +19,7 @@ public class Scorer : MonoBehaviour {
             // Only the first touch is read, and it acts when the finger lifts.
             if (Input.GetTouch(0).phase == TouchPhase.Ended)
             {
-                Ray ray = camcam.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+                Ray ray = camcam.ScreenPointToRay(Input.GetTouch(0).position);
 
                 RaycastHit vHit;
 

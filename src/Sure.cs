@@ -23,7 +23,7 @@ public class Sure : MonoBehaviour {
 	        {
 	            // The ray uses this object's own camera, while the serialized cam is the overlay
 	            // that Cancel hides.
-	            Ray ray = camera.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+	            Ray ray = camera.ScreenPointToRay(Input.GetTouch(0).position);
 
 	            RaycastHit vHit;
 

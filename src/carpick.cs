@@ -83,7 +83,7 @@ public class carpick : MonoBehaviour {
 
 	        if (Input.GetTouch(0).phase == TouchPhase.Ended)
 	        {
-	            Ray ray = camera.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+	            Ray ray = camera.ScreenPointToRay(Input.GetTouch(0).position);
 
 	            RaycastHit vHit;
 
