@@ -19,12 +19,11 @@ public class GyroTest : MonoBehaviour {
     void Update()
     {
         // Debug readout of the raw accelerometer for tuning tilt steering.
-        string red = " accel x : " + Input.acceleration.x + " - accel y :" + Input.acceleration.y + " - accel z :" + Input.acceleration.z;
+        guiText.text = " accel x : " + Input.acceleration.x + " - accel y :" + Input.acceleration.y + " - accel z :" + Input.acceleration.z;
 
 
 
 
-        guiText.text = red;
 
         yol.renderer.material.mainTextureOffset -= Vector2.up * Time.deltaTime * Input.acceleration.y;
         // Tilt of about ±1 gives an acceleration of up to 30 units per second squared on x and z.

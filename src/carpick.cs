@@ -59,11 +59,9 @@ public class carpick : MonoBehaviour {
 		
 
 	// Unlocks depend only on whether a key exists, not on its value.
-	bool canLavi=PlayerPrefs.HasKey(AchivementsEngine.Telekinesis);
-	if(canLavi){GameVARS.CanLaviate=true;}
+	if(PlayerPrefs.HasKey(AchivementsEngine.Telekinesis)){GameVARS.CanLaviate=true;}
 	
-	bool ShieldYata=PlayerPrefs.HasKey(AchivementsEngine.TheGoldenShield);
-	if(ShieldYata)GameVARS.ShieldActive=true;
+	if(PlayerPrefs.HasKey(AchivementsEngine.TheGoldenShield))GameVARS.ShieldActive=true;
 
 
     // rdAdd stays 0 when the key is absent, so car 6 remains locked.
