@@ -76,13 +76,13 @@ public class AchivementsEngine  {
 			});
 		}
 	}
-	public static void UnlockExactAchivement(string ACUID)
+	public static void UnlockExactAchivement(string achievementId)
 	{
-		if(PlayerPrefs.HasKey(ACUID) == false)
+		if(PlayerPrefs.HasKey(achievementId) == false)
 		{
-			Social.ReportProgress(ACUID, 100.0,(bool successed) =>{
+			Social.ReportProgress(achievementId, 100.0,(bool successed) =>{
 				if(!successed)return;
-				PlayerPrefs.SetInt(ACUID,1);
+				PlayerPrefs.SetInt(achievementId,1);
 				PlayerPrefs.Save();
 			});
 		}
