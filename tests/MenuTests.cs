@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4 (intro, exit and mode scenes), 14 (RoadTest) and 15 (GyroTest).</summary>
+/// <summary>The intro, exit and mode scenes, the road test and the gyro test.</summary>
 public class MenuTests : Fresh
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 to 10 and 13: a run in the Main and MainNight scenes. Traffic from the lane points
+/// <summary>A run in the Main and MainNight scenes. Traffic from the lane points
 /// needs about eight seconds to reach the car, so short tests meet only what they place.</summary>
 public class RunTests : Fresh
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 (achievements) and 12 (ads).</summary>
+/// <summary>Achievements, leaderboards and ads.</summary>
 public class ServiceTests : Fresh
 {
 	public ServiceTests()
