@@ -5,7 +5,7 @@ public class SideSpawn : MonoBehaviour {
 
     public GameObject[] Props,SpawnPoints;
 
-    public static float CarChance = .02F;
+    public static float PropChance = .02F;
 
     Vector3 LastPoint;
     // Use this for initialization
@@ -19,7 +19,7 @@ public class SideSpawn : MonoBehaviour {
 
         if (Helper.PAUSED) return;
         
-        if(Random.value < CarChance)
+        if(Random.value < PropChance)
         {
 
             // The index is 0 or 1, so SpawnPoints needs two entries and Props needs fifteen.
